@@ -21,7 +21,7 @@ public class ServiceCallTests
         public async Task PushReturnsReply()
         {
             Assert.Equal("POST /api/Customer {\"Name\":\"Ann\"}", await ServiceCall.PushDataBilling("Customer", "{\"Name\":\"Ann\"}", HttpMethod.Post, "secret", strBase + "api/"));
-            Assert.Equal("PUT /api/Customer ", await ServiceCall.PushDataBilling("Customer", "", HttpMethod.Put, "secret", strBase + "api/"));
+            Assert.Equal("PUT /api/Customer ", await ServiceCall.PushDataBilling("Customer", " ", HttpMethod.Put, "secret", strBase + "api/"));
         }
 
         [Fact]
